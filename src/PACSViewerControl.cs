@@ -86,9 +86,10 @@ namespace Minotia.DocumentManagement.PACS {
         /// </summary>
         public Uri Url {
             get {
-                return new Uri(_pictureBox.ImageLocation);
+                return _url;
             }
             set {
+                _url = value;
                 // Everything is hidden first so a failed load leaves only the error message.
                 _lblError.Hide();
                 _panel.Hide();
@@ -140,6 +141,7 @@ namespace Minotia.DocumentManagement.PACS {
 
         private Image _original;
         private Image _current;
+        private Uri _url;
 
         private void _btnZoomIn_Click(object sender, EventArgs e) {
             // One handler serves all three zoom buttons and dispatches on sender.
