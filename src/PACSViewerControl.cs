@@ -72,7 +72,7 @@ namespace Minotia.DocumentManagement.PACS {
                 _current = tmp;
             }
 
-            Util.DrawImageWithBorder(_current);
+            _pictureBox.Image = Util.DrawImageWithBorder(_current);
 
             RepositionImage();
         }
