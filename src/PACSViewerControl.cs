@@ -29,6 +29,7 @@ namespace Minotia.DocumentManagement.PACS {
             _pictureBox.SizeMode = PictureBoxSizeMode.StretchImage;
             _pictureBox.LoadCompleted += _pictureBox_LoadCompleted;
             _pictureBox.MouseClick += _pictureBox_MouseClick;
+            _pictureBox.MouseEnter += _pictureBox_MouseEnter;
             _pictureBox.MouseLeave += new System.EventHandler(this._pictureBox_MouseLeave);
 
             _panel.Controls.Add(_pictureBox);
@@ -46,6 +47,11 @@ namespace Minotia.DocumentManagement.PACS {
         void _tmrButtons_Tick(object sender, EventArgs e) {
             _pnlButtons.Hide();
             _tmrButtons.Stop();
+        }
+
+        void _pictureBox_MouseEnter(object sender, EventArgs e) {
+            _tmrButtons.Stop();
+            _pnlButtons.Show();
         }
 
         void _pictureBox_MouseLeave(object sender, EventArgs e) {
