@@ -8,7 +8,6 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using Minotia.DocumentManagement.PACS;
 using Xunit;
 
 namespace Minotia.DocumentManagement.PACS.Tests {
@@ -45,10 +44,8 @@ namespace Minotia.DocumentManagement.PACS.Tests {
                 HttpListenerContext context;
                 try {
                     context = _server.GetContext();
-                } catch (HttpListenerException) {
-                    return;
-                } catch (ObjectDisposedException) {
-                    return;
+                } catch (Exception) {
+                    return; // closed by Dispose
                 }
                 var size = context.Request.Url.AbsolutePath.Trim('/').Replace(".png", "").Split('x');
                 if (size.Length == 2) {
