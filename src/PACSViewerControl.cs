@@ -60,8 +60,8 @@ namespace Minotia.DocumentManagement.PACS {
 
         void _pictureBox_MouseClick(object sender, MouseEventArgs e) {
             int borderSize = 0;
-            // A left click grows _current by 20 pixels each way, a right click shrinks it by 20,
-            // and any other button resets it to _original.
+            // A left click grows _current by 20 pixels each way, a right click shrinks it by 20
+            // while it keeps a pixel each way, and any other button resets it to _original.
             if (e.Button == MouseButtons.Left) {
                 borderSize = 20;
             } else if (e.Button == MouseButtons.Right) {
@@ -70,7 +70,7 @@ namespace Minotia.DocumentManagement.PACS {
 
             if (borderSize == 0) {
                 _current = _original;
-            } else {
+            } else if (_pictureBox.Image.Width + borderSize > 0 && _pictureBox.Image.Height + borderSize > 0) {
                 var tmp = new Bitmap(_pictureBox.Image.Width + borderSize, _pictureBox.Image.Height + borderSize);
                 using (var gfx = Graphics.FromImage(tmp)) {
                     gfx.DrawImage(_current, 0, 0, _pictureBox.Image.Width + borderSize, _pictureBox.Image.Height + borderSize);

@@ -167,6 +167,10 @@ namespace Minotia.DocumentManagement.PACS.Tests {
             AssertBordered(_viewer.Image, 320, 220);
             Click(Picture, MouseButtons.Middle);
             AssertBordered(_viewer.Image, 300, 200);
+            for (var i = 0; i < 10; i++) {
+                Click(Picture, MouseButtons.Right);
+            }
+            AssertBordered(_viewer.Image, 120, 20);
         }
 
         [Fact]
