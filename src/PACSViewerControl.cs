@@ -68,6 +68,7 @@ namespace Minotia.DocumentManagement.PACS {
                 borderSize = -20;
             }
 
+            var previous = _current;
             if (borderSize == 0) {
                 _current = _original;
             } else if (_pictureBox.Image.Width + borderSize > 0 && _pictureBox.Image.Height + borderSize > 0) {
@@ -76,6 +77,10 @@ namespace Minotia.DocumentManagement.PACS {
                     gfx.DrawImage(_current, 0, 0, _pictureBox.Image.Width + borderSize, _pictureBox.Image.Height + borderSize);
                 }
                 _current = tmp;
+            }
+            // A copy that an earlier click made is no longer used
+            if (previous != _current && previous != _original) {
+                previous.Dispose();
             }
 
             _pictureBox.Image = Util.DrawImageWithBorder(_current);
