@@ -110,7 +110,11 @@ namespace Minotia.DocumentManagement.PACS {
                     // Downloads synchronously on the calling thread. Only a WebException is
                     // caught, so other failures propagate. _original and _current start as the
                     // same Image instance.
-                    var img = _original = _current =  Image.FromStream(WebRequest.Create(value).GetResponse().GetResponseStream());
+                    // The response is closed once read, so that its connection serves the next request.
+                    Image img;
+                    using (var response = WebRequest.Create(value).GetResponse()) {
+                        img = _original = _current = Image.FromStream(response.GetResponseStream());
+                    }
                     _pictureBox.Image = Util.DrawImageWithBorder(img);
                     _originalSize = new Size(img.Width,img.Height);
                     _pictureBox.Width = img.Width;
