@@ -59,24 +59,24 @@ namespace Minotia.DocumentManagement.PACS {
         }
 
         void _pictureBox_MouseClick(object sender, MouseEventArgs e) {
-            int borderSize = 0;
+            int sizeChange = 0;
             // A left click grows _current by 20 pixels each way, a right click shrinks it by 20
             // while it keeps a pixel each way, and any other button resets it to _original.
             if (e.Button == MouseButtons.Left) {
-                borderSize = 20;
+                sizeChange = 20;
             } else if (e.Button == MouseButtons.Right) {
-                borderSize = -20;
+                sizeChange = -20;
             }
 
             var previous = _current;
-            if (borderSize == 0) {
+            if (sizeChange == 0) {
                 _current = _original;
-            } else if (_pictureBox.Image.Width + borderSize > 0 && _pictureBox.Image.Height + borderSize > 0) {
-                var tmp = new Bitmap(_pictureBox.Image.Width + borderSize, _pictureBox.Image.Height + borderSize);
-                using (var gfx = Graphics.FromImage(tmp)) {
-                    gfx.DrawImage(_current, 0, 0, _pictureBox.Image.Width + borderSize, _pictureBox.Image.Height + borderSize);
+            } else if (_pictureBox.Image.Width + sizeChange > 0 && _pictureBox.Image.Height + sizeChange > 0) {
+                var resized = new Bitmap(_pictureBox.Image.Width + sizeChange, _pictureBox.Image.Height + sizeChange);
+                using (var gfx = Graphics.FromImage(resized)) {
+                    gfx.DrawImage(_current, 0, 0, _pictureBox.Image.Width + sizeChange, _pictureBox.Image.Height + sizeChange);
                 }
-                _current = tmp;
+                _current = resized;
             }
             // A copy that an earlier click made is no longer used
             if (previous != _current && previous != _original) {
