@@ -52,8 +52,8 @@ namespace Minotia.DocumentManagement.PACS {
             this._btnZoomIn.TabStop = false;
             this._btnZoomIn.Text = "+";
             this._btnZoomIn.UseVisualStyleBackColor = false;
-            this._btnZoomIn.Click += new System.EventHandler(this._btnZoomIn_Click);
-            this._btnZoomIn.MouseEnter += new System.EventHandler(this._btnZoomIn_MouseEnter);
+            this._btnZoomIn.Click += new System.EventHandler(this._btnZoom_Click);
+            this._btnZoomIn.MouseEnter += new System.EventHandler(this._btnZoom_MouseEnter);
             // 
             // _btnZoomOut
             // 
@@ -69,8 +69,8 @@ namespace Minotia.DocumentManagement.PACS {
             this._btnZoomOut.TabStop = false;
             this._btnZoomOut.Text = "-";
             this._btnZoomOut.UseVisualStyleBackColor = false;
-            this._btnZoomOut.Click += new System.EventHandler(this._btnZoomIn_Click);
-            this._btnZoomOut.MouseEnter += new System.EventHandler(this._btnZoomIn_MouseEnter);
+            this._btnZoomOut.Click += new System.EventHandler(this._btnZoom_Click);
+            this._btnZoomOut.MouseEnter += new System.EventHandler(this._btnZoom_MouseEnter);
             // 
             // _pnlButtons
             // 
@@ -82,7 +82,7 @@ namespace Minotia.DocumentManagement.PACS {
             this._pnlButtons.Name = "_pnlButtons";
             this._pnlButtons.Size = new System.Drawing.Size(84, 27);
             this._pnlButtons.TabIndex = 2;
-            this._pnlButtons.MouseEnter += new System.EventHandler(this._btnZoomIn_MouseEnter);
+            this._pnlButtons.MouseEnter += new System.EventHandler(this._btnZoom_MouseEnter);
             // 
             // _btnZoomOrig
             // 
@@ -97,8 +97,8 @@ namespace Minotia.DocumentManagement.PACS {
             this._btnZoomOrig.TabStop = false;
             this._btnZoomOrig.Text = "O";
             this._btnZoomOrig.UseVisualStyleBackColor = false;
-            this._btnZoomOrig.Click += new System.EventHandler(this._btnZoomIn_Click);
-            this._btnZoomOrig.MouseEnter += new System.EventHandler(this._btnZoomIn_MouseEnter);
+            this._btnZoomOrig.Click += new System.EventHandler(this._btnZoom_Click);
+            this._btnZoomOrig.MouseEnter += new System.EventHandler(this._btnZoom_MouseEnter);
             // 
             // PACSViewerControl
             // 

@@ -158,7 +158,7 @@ namespace Minotia.DocumentManagement.PACS {
         private Image _current;
         private Uri _url;
 
-        private void _btnZoomIn_Click(object sender, EventArgs e) {
+        private void _btnZoom_Click(object sender, EventArgs e) {
             // One handler serves all three zoom buttons and dispatches on sender.
             if (sender == _btnZoomIn) {
                 Zoom(ZoomType.In);
@@ -207,7 +207,7 @@ namespace Minotia.DocumentManagement.PACS {
         /// Shared by the buttons and their panel, so the buttons stay visible while the pointer is
         /// over them.
         /// </summary>
-        private void _btnZoomIn_MouseEnter(object sender, EventArgs e) {
+        private void _btnZoom_MouseEnter(object sender, EventArgs e) {
             _tmrButtons.Stop();
         }
 
