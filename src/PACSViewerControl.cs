@@ -30,7 +30,7 @@ namespace Minotia.DocumentManagement.PACS {
             _pictureBox.LoadCompleted += _pictureBox_LoadCompleted;
             _pictureBox.MouseClick += _pictureBox_MouseClick;
             _pictureBox.MouseEnter += _pictureBox_MouseEnter;
-            _pictureBox.MouseLeave += new System.EventHandler(this._pictureBox_MouseLeave);
+            _pictureBox.MouseLeave += _pictureBox_MouseLeave;
 
             _panel.Controls.Add(_pictureBox);
             Controls.Add(_panel);
